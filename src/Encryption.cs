@@ -209,7 +209,7 @@ namespace Bratevik.Resources.Settings
             }
             if (med.Length == 0)
             {
-                sys = "media";
+                med = "media";
             }
             if (ID.Length == 0)
             {
@@ -408,7 +408,7 @@ namespace Bratevik.Resources.Settings
             {
                 strValue = HexDecode(strValue);
             }
-            if (strValue.Length > 3)
+            if (strValue.Length >= 3)
             {
                 if (strValue.Substring(0, 3) == "SPC")
                 {

@@ -316,7 +316,7 @@ namespace Bratevik.Resources.Settings
             }
 
 
-            if (sLocation == string.Empty) sLocation = sSetLocation;
+            if (String.IsNullOrEmpty(sLocation)) sLocation = sSetLocation;
 
             return sLocation;
         }
