@@ -414,13 +414,14 @@ namespace Bratevik.Resources.Settings
                 {
                     strValue = strValue.Substring(3);
                 }
-                if (strValue.Substring(strValue.Length - 3) == "SPC")
+                if (strValue.Length >= 3 && strValue.Substring(strValue.Length - 3) == "SPC")
                 {
                     strValue = strValue.Substring(0, strValue.Length - 3);
                 }
                 nRand = RandomizeKey(SecurityKey);
                 strValue = XorString(strValue, nRand, false, NewEncoding);
             }
+            if (strValue.Length < 2) return Result;
             Value = strValue.Substring(2);
             strValue = strValue.Substring(0, 2);
             if (strValue == CheckSumString(Value))
@@ -2553,7 +2554,6 @@ namespace Bratevik.Resources.Settings
             RndNums[2045] = 186;
             RndNums[2046] = 153;
             RndNums[2047] = 172;
-            RndNums[0] = 209;
             RndNums[1] = 249;
             RndNums[2] = 170;
             RndNums[3] = 78;
@@ -2568,6 +2568,7 @@ namespace Bratevik.Resources.Settings
             RndNums[12] = 82;
             RndNums[13] = 233;
             RndNums[14] = 78;
+            RndNums[0] = 209;
         }
     }
 }

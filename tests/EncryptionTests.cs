@@ -23,6 +23,8 @@ namespace Bratevik.Resources.Settings.Tests
             Assert.NotEqual("Server=db;Password=secret", sEncoded);
             Assert.Equal("Server=db;Password=secret", Encryption.DecodeValue(sEncoded));
             Assert.Null(Encryption.DecodeValue(null));
+            Assert.Equal("", Encryption.DecodeValue(""));
+            Assert.Equal("", Encryption.DecodeValue("A"));
         }
 
         [Fact]
@@ -51,6 +53,7 @@ namespace Bratevik.Resources.Settings.Tests
             string sAltered = sEncoded.Substring(0, sEncoded.Length - 2) + (sEncoded.EndsWith("41") ? "42" : "41");
             Assert.Equal("", Encryption.DecodeValueExact(sAltered));
             Assert.Equal("", Encryption.DecodeValueExact(Encryption.EncodeValue("exact", true, false), true, true));
+            Assert.Equal("", Encryption.DecodeValueExact("SPC", false));
         }
 
         [Fact]
@@ -75,6 +78,7 @@ namespace Bratevik.Resources.Settings.Tests
             Assert.False(Encryption.ValidateWSCode("alpha", "photo", "43", "x", "png", sCode));
             Assert.False(Encryption.ValidateWSCode("alpha", "photo", "42", "y", "png", sCode));
             Assert.False(Encryption.ValidateWSCode("alpha", "photo", "42", "x", "gif", sCode));
+            Assert.False(Encryption.ValidateWSCode("alpha", "photo", "42", "x", "png", ""));
         }
 
         [Fact]
