@@ -20,7 +20,7 @@ namespace Bratevik.Resources.Settings
         /// Shared by every instance and keyed by the file's absolute path, so all instances reading
         /// the same file share one 60-second throttle window.
         /// </summary>
-        private static Hashtable _htLastFileChangedCheck = new Hashtable();
+        private static Hashtable _htLastFileChangedCheck = Hashtable.Synchronized(new Hashtable());
         #region Properties
         internal string Filename { get; private set; }
         internal Uri FileUri { get; private set; }
@@ -220,7 +220,16 @@ namespace Bratevik.Resources.Settings
                                 // redirect, so "C:/cfg/SystemSettings.xml" with code "ABC" becomes
                                 // "SystemSettings_ABC.xml" in the same folder. Every ".xml" in the
                                 // path is replaced, not just the extension.
-                                rtnXML = LoadSettingsXML(FileUri.AbsoluteUri.Replace(".xml", "_" + UseSystemSettingsInstallationCode + ".xml"), FileUri.Segments[FileUri.Segments.Length - 1].Replace(".xml", "_" + UseSystemSettingsInstallationCode + ".xml"), sRootElementName, ref sbLog);
+                                try
+                                {
+                                    rtnXML = LoadSettingsXML(FileUri.AbsoluteUri.Replace(".xml", "_" + UseSystemSettingsInstallationCode + ".xml"), FileUri.Segments[FileUri.Segments.Length - 1].Replace(".xml", "_" + UseSystemSettingsInstallationCode + ".xml"), sRootElementName, ref sbLog);
+                                }
+                                catch (IOException ex)
+                                {
+                                    // A missing variant falls back to the pointer file below.
+                                    sbLog.AppendLine(String.Format("Error checking file at {0}, The error reported was: {1}", fiSettings.FullName, ex.Message));
+                                    rtnXML = null;
+                                }
                                 // Set even when the variant fails and the pointer file is used
                                 // instead, so later file names built from it still use the code.
                                 InstallationUsed = UseSystemSettingsInstallationCode;
@@ -254,9 +263,9 @@ namespace Bratevik.Resources.Settings
                 try
                 {
                     // Runs after a load failure too, so a bad file in one folder does not stop the
-                    // search. If fiSettings is null this throws, and the catch below ends the
-                    // search.
-                    String sNextDir = fiSettings.Directory.Parent.FullName;
+                    // search. The next folder is the parent of the folder searched, not of the
+                    // file, so a name with subfolders still climbs.
+                    String sNextDir = new DirectoryInfo(sPath).Parent.FullName;
 
                     // At a root, Parent returns the same path again, which ends the loop. A null
                     // Parent throws and is caught below instead.
@@ -372,7 +381,7 @@ namespace Bratevik.Resources.Settings
                         }
                         else
                         {
-                            _htLastFileChangedCheck.Add(FileUri.AbsolutePath, DateTime.UtcNow);
+                            _htLastFileChangedCheck[FileUri.AbsolutePath] = DateTime.UtcNow;
                         }
                         
                         String sURI = FileUri.LocalPath;
@@ -466,7 +475,7 @@ namespace Bratevik.Resources.Settings
 
             // Lower-cases each element name and compares it through translate(). Only ASCII
             // letters are folded, and names containing "@" are kept as written.
-            if (CaseSensitiveSettingNames)
+            if (!CaseSensitiveSettingNames)
             {
                 // To have case insensitive XPath's we have to do this nasty little bit of magic to 
                 // adjust the xpath manually
@@ -476,7 +485,7 @@ namespace Bratevik.Resources.Settings
                 {
                     string sName = SettingNames[i];
 
-                    if ((sName != String.Empty) && !sName.Contains("@")) // If it's not blank or an Attrib tag (starting with @)
+                    if (!String.IsNullOrEmpty(sName) && !sName.Contains("@")) // If it's not blank or an Attrib tag (starting with @)
                     {
                         // For example, "Errors" becomes
                         // *[translate(local-name(),'A…Z','a…z')='errors'].

@@ -73,20 +73,25 @@ namespace Bratevik.Resources.Settings.Tests
 
             Assert.Equal("abc", new SettingsFile(Path.Combine(sPath, "App.xml")).GetSetting("generic", "name"));
             Assert.Equal("xyz", new SettingsFile(Path.Combine(sPath, "App.xml"), "settings", "XYZ").GetSetting("generic", "name"));
+            Assert.Equal("pointer", new SettingsFile(Path.Combine(sPath, "App.xml"), "settings", "NOPE").GetSetting("generic", "name"));
         }
 
         [Fact]
         public void BareNameIsSearchedFromCurrentDirectory()
         {
             string sFolder = "settings-test-" + Guid.NewGuid().ToString("N");
+            string sParent = Path.Combine(SettingsFile.CurrentDirectory(), "..");
             TestFolder.Write(SettingsFile.CurrentDirectory(), Path.Combine(sFolder, "App.xml"), Settings("bare"));
+            TestFolder.Write(sParent, Path.Combine(sFolder, "Parent.xml"), Settings("parent"));
             try
             {
                 Assert.Equal("bare", new SettingsFile(Path.Combine(sFolder, "App.xml")).GetSetting("generic", "name"));
+                Assert.Equal("parent", new SettingsFile(Path.Combine(sFolder, "Parent.xml")).GetSetting("generic", "name"));
             }
             finally
             {
                 Directory.Delete(Path.Combine(SettingsFile.CurrentDirectory(), sFolder), true);
+                Directory.Delete(Path.Combine(sParent, sFolder), true);
             }
         }
 
@@ -97,6 +102,7 @@ namespace Bratevik.Resources.Settings.Tests
             SettingsFile settings = new SettingsFile(Path.Combine(sPath, "App.xml"), "settings");
 
             Assert.Equal("Demo", settings.GetSetting("generic", "name"));
+            Assert.Equal("Demo", settings.GetSetting("Generic", "NAME"));
             Assert.Equal("hidden", settings.GetSetting(true, "generic", "secret"));
             Assert.Equal(7, settings.GetSetting<int>("generic", "count"));
             Assert.Equal(new List<string> { "1", "2" }, settings.GetSettingList("list"));
@@ -126,7 +132,8 @@ namespace Bratevik.Resources.Settings.Tests
             string sPath = TestFolder.Create("App.xml", String.Format(SettingsXml, ""));
             SettingsFile settings = new SettingsFile(Path.Combine(sPath, "App.xml"), "settings");
 
-            Assert.Equal("generic//name", settings.ResolveIntoXPath("generic", "", "name"));
+            const string sName = "*[translate(local-name(),'ABCDEFGHIJKLMNOPQRSTUVWXYZ','abcdefghijklmnopqrstuvwxyz')='";
+            Assert.Equal(sName + "generic']//" + sName + "name']", settings.ResolveIntoXPath("Generic", "", "name"));
             Assert.Equal("Demo", settings.GetSetting("", "", "name"));
             Assert.Throws<ArgumentException>(() => settings.ResolveIntoXPath());
         }
