@@ -293,7 +293,6 @@ namespace Bratevik.Resources.Settings
         {
             string sLocation = String.Empty;
 
-            XmlDocument xdInstCodeFile = new XmlDocument();
             string sSite = null;
 
             ADSystemInfo sysInfo = new ADSystemInfoClass();
@@ -349,7 +348,6 @@ namespace Bratevik.Resources.Settings
             String sXpath = null;
 
             XmlNode osNode = null;
-            osNode = null;
             try
             {
                 // Location is case-folded the same way as the Name attribute, so "North" matches
