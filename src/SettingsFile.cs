@@ -245,7 +245,7 @@ namespace Bratevik.Resources.Settings
                             // Taken from BaseURI so FileUri and Filename describe the document
                             // actually returned, which matters after a fallback.
                             this.FileUri = new Uri(rtnXML.BaseURI);
-                            this.Filename = this.FileUri.IsFile ? this.FileUri.Segments[this.FileUri.Segments.Length -1].ToString() : String.Empty ;
+                            this.Filename = this.FileUri.IsFile ? this.FileUri.Segments[this.FileUri.Segments.Length -1] : String.Empty ;
                             return rtnXML;
                         }
 
@@ -375,14 +375,7 @@ namespace Bratevik.Resources.Settings
                     if (!_htLastFileChangedCheck.ContainsKey(FileUri.AbsolutePath) || (((DateTime)_htLastFileChangedCheck[FileUri.AbsolutePath]).AddSeconds(60) < DateTime.UtcNow)) //limit queries (to 60 seconds)
                     {
                         //Store last check time
-                        if (_htLastFileChangedCheck.ContainsKey(FileUri.AbsolutePath))
-                        {
-                            _htLastFileChangedCheck[FileUri.AbsolutePath] = DateTime.UtcNow;
-                        }
-                        else
-                        {
-                            _htLastFileChangedCheck[FileUri.AbsolutePath] = DateTime.UtcNow;
-                        }
+                        _htLastFileChangedCheck[FileUri.AbsolutePath] = DateTime.UtcNow;
                         
                         String sURI = FileUri.LocalPath;
                         FileInfo fi = new FileInfo(sURI);
